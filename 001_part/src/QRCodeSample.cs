@@ -93,5 +93,5 @@ public class QRCodeSample
 
 	};
 
-    String dir = "qrimages\\";
+    String dir = "qrimages/";
 }

@@ -522,7 +522,7 @@ namespace ErrorCorrection
 							}
 							else if ((syndromes[i] == -1) && (lambda[step][i] != -1))
 							{
-								omega[i] = this.ExpTable[lambda[step][i]];
+								omega[i] = 0;
 							}
 							else
 							{

@@ -80,7 +80,7 @@ namespace SELTANIA.Vision.QRCode
             new int[] { 40, 46, 6, 30, 58, 86, 114, 142, 170 }
         };
 
-        bool debug = false;
+        bool debug = SELTANIA.Vision.Util.SystemProperties.getDebug();
 
         public bool isBWImage = false;
 
