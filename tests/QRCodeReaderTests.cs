@@ -12,6 +12,13 @@ public class QRCodeReaderTests
         Assert.True(code.isDecodingSuccessfull());
     }
 
+    [Fact]
+    public void ReadsSeveralCodesInOneImagePastTriadsThatCannotBeSampled()
+    {
+        string[] texts = TestImages.Read("several.png").Select(TestImages.Text).OrderBy(text => text, System.StringComparer.Ordinal).ToArray();
+        Assert.Equal(new[] { "1592653589793", "LO QR CODE VERSION 2", "TANIA VISION VERSION 7 UPPER CASE 0123456789", "ep 5 M text ABC-123 mixed Case" }, texts);
+    }
+
     [Theory]
     [InlineData(0, "L")]
     [InlineData(1, "M")]

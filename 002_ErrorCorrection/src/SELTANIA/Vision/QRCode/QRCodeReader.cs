@@ -166,11 +166,11 @@ namespace SELTANIA.Vision.QRCode
             {
                 LinkTriad triad = (LinkTriad)triads.GetAt(index);
 
-                int[][] modules = SampleGrid(image, triad);
-
                 VersionInfo versionInfo = new VersionInfo();
                 try
                 {
+                    int[][] modules = SampleGrid(image, triad);
+
                     QRCodeData data = versionInfo.Decode(modules);
                     {
                         data.setX1((int)triad.GetFirstLink().Start.GetCentroid().X);
