@@ -368,12 +368,7 @@ namespace ErrorCorrection
                 }
             }
 
-            int[] corrected = new int[result.GetCount()];
-            for (int position = 0; position < corrected.GetLength(0); position++)
-            {
-                corrected[position] = (int)result.GetAt(position);
-            }
-            return corrected;
+            return this.ToIntArray(result);
         }
 
         private int ReadBits(int count)
@@ -447,6 +442,11 @@ namespace ErrorCorrection
                 }
             }
 
+            return this.ToIntArray(values);
+        }
+
+        private int[] ToIntArray(ObjectList values)
+        {
             int[] result = new int[values.GetCount()];
             for (int index = 0; index < result.GetLength(0); index++)
             {
