@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using ErrorCorrection;
 using SELTANIA.Vision;
@@ -54,6 +55,20 @@ public class ImagePreparationTests
         histogram.StretchContrast();
         Assert.Equal(Gray(0), image.GetPixel(50, 20));
         Assert.Equal(Gray(255), image.GetPixel(50, 80));
+    }
+
+    [Fact]
+    public void EqualizeHistogramMapsEachChannelThroughTheCumulativeTable()
+    {
+        // 10 x 10: 45 pixels at 40, 36 at 200, and the last row and column (19) stay 0
+        RImage image = new RImage(10, 10);
+        for (int row = 0; row < 9; row++)
+            for (int column = 0; column < 9; column++)
+                image.SetPixel(row, column, Gray(column < 5 ? 40 : 200));
+
+        new Histogram(image).EqualizeHistogram();
+        Assert.Equal(Gray((int)Math.Round(64 * 255.0 / 100)), image.GetPixel(4, 2));
+        Assert.Equal(Gray(255), image.GetPixel(4, 7));
     }
 
     [Fact]

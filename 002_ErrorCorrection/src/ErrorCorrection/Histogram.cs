@@ -163,7 +163,11 @@ namespace ErrorCorrection{
 			}
 			for(int outer=0;outer<width;outer++){
 				for(int inner=0;inner<height;inner++){
-					image.SetPixel(inner,outer, table[image.GetPixel(inner,outer)]);
+					int pixel = image.GetPixel(inner,outer);
+					int red = table[( pixel & 0x00ff0000 ) >> 16];
+					int green = table[( pixel & 0x0000ff00 ) >>8];
+					int blue = table[pixel & 0x000000ff];
+					image.SetPixel(inner,outer,(red << 16) +(green << 8) +blue);
 				}
 			}
 		}
