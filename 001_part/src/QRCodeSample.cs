@@ -61,6 +61,7 @@ public class QRCodeSample
         RImage im = new RImage(bitmap);
         QRCodeData[] qrcodes = reader.read(im);
         im = null;
+        bitmap.Dispose();
         bitmap = null;
         Console.WriteLine ( "End " + DateTime.Now);
         if (qrcodes.GetLength(0) == 0) Console.WriteLine ("*** NO BARCODE FOUND ***");
@@ -77,6 +78,7 @@ public class QRCodeSample
         Graphics g = Graphics.FromImage(b);
         g.DrawImage(img, 0, 0, img.Width, img.Height);
         g.Dispose();
+        img.Dispose();
         return b;
     }
 
