@@ -33,6 +33,13 @@ public class GeometryTests
         Assert.InRange(segment.OffsetPoint(10, 0, true, 20).Y, 19, 20);
         Assert.InRange(segment.OffsetPoint(10, 0, false, 20).Y, -20, -19);
 
+        Segment acrossStart = segment.ExtendStart(20);
+        Segment acrossEnd = segment.ExtendEnd(20);
+        Assert.InRange(acrossStart.GetLength(), 39, 40.1);
+        Assert.InRange(acrossEnd.GetLength(), 39, 40.1);
+        Assert.InRange(acrossStart.GetMidpoint().DistanceTo(new PointD(0, 0)), 0, 1);
+        Assert.InRange(acrossEnd.GetMidpoint().DistanceTo(new PointD(10, 0)), 0, 1);
+
         PointD inside = new Segment(2, 2, 8, 10).PointAt(5);
         Assert.Equal(5, inside.X, 6);
         Assert.Equal(6, inside.Y, 6);
@@ -87,7 +94,8 @@ public class GeometryTests
     {
         RImage image = Rectangles(new Rectangle(10, 20, 30, 6), new Rectangle(15, 50, 20, 6), new Rectangle(70, 80, 20, 6));
         PointChain chain = new PointChain(image, new PointD(15, 22));
-        Assert.InRange(chain.GetPointCount(), 180, 181);
+        Assert.Equal(180, chain.GetPointCount());
+        Assert.Equal(180 / 24.0 * 7, new WeightedLink(chain, chain, 1).GetPenalty(), 6);
         Assert.InRange(chain.GetCentroid().X, 24, 25);
         Assert.InRange(chain.GetCentroid().Y, 22, 23);
         Assert.Equal(10, chain.LeftmostX);

@@ -59,6 +59,7 @@ public class QRCodeReaderTests
     [Theory]
     [InlineData("damaged.png")]
     [InlineData("kanji.png")]
+    [InlineData("stripes.png")]
     public void DropsASymbolThatCannotBeRead(string name)
     {
         Assert.Empty(TestImages.Read(name));

@@ -2,9 +2,9 @@ namespace ErrorCorrection;
 
 public class AngleMath
 {
-    public static double ToRadians(double degrees) => 0.01745277777777778 * degrees;
+    public static double ToRadians(double degrees) => System.Math.PI / 180 * degrees;
 
-    public static double ToDegrees(double radians) => radians / 0.01745277777777778;
+    public static double ToDegrees(double radians) => radians * 180 / System.Math.PI;
 
     public static int[][] CreateJaggedArray(int rows, int columns)
     {

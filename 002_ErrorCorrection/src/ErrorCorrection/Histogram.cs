@@ -34,7 +34,7 @@ namespace ErrorCorrection{
 					averageLevel += (int)gray;
 				}
 			}
-			averageLevel = (int)System.Math.Round((double)(averageLevel / count));
+			averageLevel = (int)System.Math.Round((double)averageLevel / count);
 			
 			cumulative[0] = histogram[0];
 			for(int level=1;level<histogram.GetLength(0);level++){

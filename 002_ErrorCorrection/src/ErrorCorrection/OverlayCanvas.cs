@@ -23,7 +23,7 @@ namespace ErrorCorrection
 			int height = 800;
 			bitmap = new System.Drawing.Bitmap(width,height);
 			graphics = System.Drawing.Graphics.FromImage(bitmap);
-			graphics.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.White),new System.Drawing.Rectangle(0,0,width,height));
+			graphics.FillRectangle(System.Drawing.Brushes.White,new System.Drawing.Rectangle(0,0,width,height));
 			if(background!=null)graphics.DrawImage(background,0,0);
 		}
 		
@@ -46,7 +46,7 @@ namespace ErrorCorrection
 		public void DrawSegments(ObjectList segments){
 			for(int index=0;index<segments.GetCount();index++){
 				Segment segment = (Segment)segments.GetAt(index);
-				graphics.DrawLine(new System.Drawing.Pen(palette[index%palette.GetLength(0)]),(int)segment.StartX,(int)segment.StartY,(int)segment.EndX,(int)segment.EndY);
+				using(System.Drawing.Pen pen = new System.Drawing.Pen(palette[index%palette.GetLength(0)]))graphics.DrawLine(pen,(int)segment.StartX,(int)segment.StartY,(int)segment.EndX,(int)segment.EndY);
 			}
 		}
 		
@@ -60,7 +60,7 @@ namespace ErrorCorrection
 		public void DrawSegment(Segment segment){
 			colorIndex++;
 			colorIndex%=palette.GetLength(0);
-			graphics.DrawLine(new System.Drawing.Pen(palette[colorIndex]),(int)segment.StartX,(int)segment.StartY,(int)segment.EndX,(int)segment.EndY);
+			using(System.Drawing.Pen pen = new System.Drawing.Pen(palette[colorIndex]))graphics.DrawLine(pen,(int)segment.StartX,(int)segment.StartY,(int)segment.EndX,(int)segment.EndY);
 		}
 		/// <summary>
 		/// Draws a point
@@ -69,7 +69,7 @@ namespace ErrorCorrection
 		public void DrawPoint(PointD point){
 			colorIndex++;
 			colorIndex%=palette.GetLength(0);
-			graphics.DrawLine(new System.Drawing.Pen(palette[colorIndex]),(int)point.X,(int)point.Y,(int)point.X,(int)point.Y);
+			using(System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(palette[colorIndex]))graphics.FillRectangle(brush,(int)point.X,(int)point.Y,1,1);
 		}
 
 		/// <summary>

@@ -24,6 +24,7 @@ namespace ErrorCorrection
 			this.image=image;
 			if(createMask)this.image.CreateMask();
 			queue.Append((System.Object)start);
+			this.image.MarkVisited(start);
 		}
 		
 		/// <summary>

@@ -73,6 +73,7 @@ namespace ErrorCorrection
 		}
 		
 		public PointChain(RImage image,PointD seed,PointD marker){
+			seedPoint = seed;
 			this.Trace(image,seed,marker);
 		}
 		

@@ -74,17 +74,17 @@ namespace ErrorCorrection{
 			public PreviewForm Owner;
 			protected override void OnPaint (System.Windows.Forms.PaintEventArgs e) {
 				Graphics graphics = e.Graphics;
-				graphics.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.White), new System.Drawing.Rectangle(0, 0, 100, 100));
+				graphics.FillRectangle(System.Drawing.Brushes.White, new System.Drawing.Rectangle(0, 0, 100, 100));
 				if(this.Owner.Image!=null)graphics.DrawImage(this.Owner.Image.GetBitmap(), new System.Drawing.PointF(0, 0));
 				if(this.Owner.Points!=null) {
 					for(int index=0; index<this.Owner.Points.GetCount(); index++) {
 						PointD point=(PointD)this.Owner.Points.GetAt(index);
-						graphics.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.Red), new System.Drawing.Rectangle((int)point.X, (int)point.Y, 1, 1));
+						graphics.FillRectangle(System.Drawing.Brushes.Red, new System.Drawing.Rectangle((int)point.X, (int)point.Y, 1, 1));
 					}
 				}
 				if(this.Owner.Segments != null) {
 					for(int index = 0; index<this.Owner.Segments.GetLength(0); index++) {
-						if(this.Owner.Segments[index]!=null) graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Red), (System.Int32)this.Owner.Segments[index].StartX, (System.Int32)this.Owner.Segments[index].StartY, (System.Int32)this.Owner.Segments[index].EndX, (System.Int32)this.Owner.Segments[index].EndY);
+						if(this.Owner.Segments[index]!=null) graphics.DrawLine(System.Drawing.Pens.Red, (System.Int32)this.Owner.Segments[index].StartX, (System.Int32)this.Owner.Segments[index].StartY, (System.Int32)this.Owner.Segments[index].EndX, (System.Int32)this.Owner.Segments[index].EndY);
 					}
 				}
 			}

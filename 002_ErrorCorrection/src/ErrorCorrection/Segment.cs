@@ -224,23 +224,23 @@ namespace ErrorCorrection{
 			return FromPoints(origin , new PointD( (int)(origin.X + length*System.Math.Cos(AngleMath.ToRadians(direction)) ) , (int)(origin.Y + length*System.Math.Sin(AngleMath.ToRadians(direction))) ) );
 		}
 		/// <summary>
-		/// Segment built from the point offset at a right angle from the start
+		/// Segment built from the points offset at a right angle to both sides of the start
 		/// </summary>
 		/// <param name="distance">Vertical length</param>
 		/// <returns>Resulting segment</returns>
 		public Segment ExtendStart(double distance){
 			PointD first = this.OffsetPoint(this.StartX,this.StartY,false,distance);
-			PointD second = this.OffsetPoint(this.StartX,this.StartY,false,distance);
+			PointD second = this.OffsetPoint(this.StartX,this.StartY,true,distance);
 			return FromPoints(first,second);
 		}
 		/// <summary>
-		/// Segment built from the point offset at a right angle from the end
+		/// Segment built from the points offset at a right angle to both sides of the end
 		/// </summary>
 		/// <param name="distance">Vertical length</param>
 		/// <returns>Resulting segment</returns>
 		public Segment ExtendEnd(double distance){
 			PointD first = this.OffsetPoint(this.EndX,this.EndY,true,distance);
-			PointD second = this.OffsetPoint(this.EndX,this.EndY,true,distance);
+			PointD second = this.OffsetPoint(this.EndX,this.EndY,false,distance);
 			return FromPoints(first,second);
 		}
 		/// <summary>

@@ -12,7 +12,7 @@ namespace ErrorCorrection
 			this.Start = start;
 			this.End = end;
 			this.width = linkWidth;
-			this.penalty = end.GetPointCount() / 24 * 7;
+			this.penalty = end.GetPointCount() / 24.0 * 7;
 		}
 
 		public double GetWidth()

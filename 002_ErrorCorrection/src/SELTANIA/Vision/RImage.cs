@@ -35,15 +35,15 @@ namespace SELTANIA.Vision
             int bpp = 3; // this trick only works if image is 24bpp without alpha value
             if (image.PixelFormat == PixelFormat.Format32bppArgb) bpp = 4;
 
-            for (int x = 0; x < width - 1; x++)
+            for (int x = 0; x < width; x++)
             {
-                for (int y = 0; y < height - 1; y++)
+                for (int y = 0; y < height; y++)
                 {
                     try
                     {
-                        var R = (int)Marshal.ReadInt32(bitmapData.Scan0, bitmapData.Stride * y + x * bpp + 2) & 0xFF;
-                        var G = (int)Marshal.ReadInt32(bitmapData.Scan0, bitmapData.Stride * y + x * bpp + 1) & 0xFF;
-                        var B = (int)Marshal.ReadInt32(bitmapData.Scan0, bitmapData.Stride * y + x * bpp) & 0xFF;
+                        var R = (int)Marshal.ReadByte(bitmapData.Scan0, bitmapData.Stride * y + x * bpp + 2) & 0xFF;
+                        var G = (int)Marshal.ReadByte(bitmapData.Scan0, bitmapData.Stride * y + x * bpp + 1) & 0xFF;
+                        var B = (int)Marshal.ReadByte(bitmapData.Scan0, bitmapData.Stride * y + x * bpp) & 0xFF;
 
                         color[x, y] = (R << 16) + (G << 8) + B;
                     }
@@ -86,7 +86,7 @@ namespace SELTANIA.Vision
         {
             Bitmap copy = new Bitmap(width, height, PixelFormat.Format24bppRgb);
             Graphics graphics = Graphics.FromImage(copy);
-            graphics.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, width, height));
+            graphics.FillRectangle(Brushes.White, new Rectangle(0, 0, width, height));
             graphics.DrawImage(lB, 0, 0);
             graphics.Dispose();
             return new RImage(copy);
@@ -282,7 +282,7 @@ namespace SELTANIA.Vision
 
         public int GetPixel(int x, int y)
         {
-            if (x >= 0 && y >= 0 && y < color.GetLength(0) - 1 && x < color.GetLength(1) - 1)
+            if (x >= 0 && y >= 0 && y < color.GetLength(0) && x < color.GetLength(1))
             {
                 return color[y, x];
             }
@@ -290,7 +290,7 @@ namespace SELTANIA.Vision
         }
         public void SetPixel(int x, int y, int r)
         {
-            if (y < color.GetLength(0) - 1 && x < color.GetLength(1) - 1 && y >= 0 && x >= 0)
+            if (y < color.GetLength(0) && x < color.GetLength(1) && y >= 0 && x >= 0)
             {
                 color[y, x] = r;
             }

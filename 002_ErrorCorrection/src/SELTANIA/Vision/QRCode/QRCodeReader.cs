@@ -667,8 +667,8 @@ namespace SELTANIA.Vision.QRCode
             int height = image.GetHeight();
             int width = image.GetWidth();
 
-            int[] runLengths = new int[width / 2];
-            int[] runEnds = new int[width / 2];
+            int[] runLengths = new int[width];
+            int[] runEnds = new int[width];
 
             bool inWhite = false;
             int runLength = 0;
@@ -740,7 +740,7 @@ namespace SELTANIA.Vision.QRCode
 
                                     if (outerChain.IsDiverging())
                                     {
-                                        double ratioError = Math.Abs((double)(outerCount / 24 - innerCount / 9) / (double)((innerCount + outerCount) / 33));
+                                        double ratioError = Math.Abs((outerCount / 24.0 - innerCount / 9.0) / ((innerCount + outerCount) / 33.0));
                                         if (ratioError < 0.2)
                                         {
                                             if (debug)
@@ -748,7 +748,7 @@ namespace SELTANIA.Vision.QRCode
                                                 Console.Write(StringTable.GetString150() + column + StringTable.GetString151() + row);
                                             }
 
-                                            links.Append(new WeightedLink(innerChain, outerChain, Math.Sqrt((innerCount + outerCount) / 33)));
+                                            links.Append(new WeightedLink(innerChain, outerChain, Math.Sqrt((innerCount + outerCount) / 33.0)));
                                         }
                                     }
                                     else
