@@ -13,9 +13,9 @@ namespace ErrorCorrection
     {
         private PointD center = null;
 
-        private int score = 0;
+        private int moduleColumn = 0;
 
-        private int attempts = 0;
+        private int moduleRow = 0;
 
         /**
         * With search false the estimate is taken as the centre; else the
@@ -119,24 +119,24 @@ namespace ErrorCorrection
             return this.center;
         }
 
-        public int GetScore()
+        public int GetModuleColumn()
         {
-            return this.score;
+            return this.moduleColumn;
         }
 
-        public void SetScore(int value)
+        public void SetModuleColumn(int value)
         {
-            this.score = value;
+            this.moduleColumn = value;
         }
 
-        public int GetAttempts()
+        public int GetModuleRow()
         {
-            return this.attempts;
+            return this.moduleRow;
         }
 
-        public void SetAttempts(int value)
+        public void SetModuleRow(int value)
         {
-            this.attempts = value;
+            this.moduleRow = value;
         }
     }
 }

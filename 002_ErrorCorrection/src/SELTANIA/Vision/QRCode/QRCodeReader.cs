@@ -245,11 +245,11 @@ namespace SELTANIA.Vision.QRCode
                 PreviewForm.Instance.ShowSegments(image, new Segment[] { top, left, bottom, right }, StringTable.GetString140());
             }
 
-            PointD[] topPoints = this.Subdivide(top, topRight.GetScore() - topLeft.GetScore() + 1);
-            PointD[] bottomPoints = this.Subdivide(bottom, bottomRight.GetScore() - bottomLeft.GetScore() + 1);
+            PointD[] topPoints = this.Subdivide(top, topRight.GetModuleColumn() - topLeft.GetModuleColumn() + 1);
+            PointD[] bottomPoints = this.Subdivide(bottom, bottomRight.GetModuleColumn() - bottomLeft.GetModuleColumn() + 1);
 
-            PointD[] leftPoints = this.Subdivide(left, bottomLeft.GetAttempts() - topLeft.GetAttempts() + 1);
-            PointD[] rightPoints = this.Subdivide(right, bottomRight.GetAttempts() - topRight.GetAttempts() + 1);
+            PointD[] leftPoints = this.Subdivide(left, bottomLeft.GetModuleRow() - topLeft.GetModuleRow() + 1);
+            PointD[] rightPoints = this.Subdivide(right, bottomRight.GetModuleRow() - topRight.GetModuleRow() + 1);
 
             int firstRowPad = 0;
             if (firstRow) { firstRowPad = 6; }
@@ -359,8 +359,8 @@ namespace SELTANIA.Vision.QRCode
                 {
                     PointD crossing = verticalLines[index].IntersectWith(horizontalLines[inner]);
 
-                    int moduleX = topLeft.GetScore() + index - firstColumnPad;
-                    int moduleY = topLeft.GetAttempts() + inner - firstRowPad;
+                    int moduleX = topLeft.GetModuleColumn() + index - firstColumnPad;
+                    int moduleY = topLeft.GetModuleRow() + inner - firstRowPad;
 
                     int value = this.SampleModule(image, crossing, startStep);
                     modules[moduleX][moduleY] = value;
@@ -630,20 +630,20 @@ namespace SELTANIA.Vision.QRCode
                     for(int column = 1; column < alignmentColumns[0].GetLength(0); column++)
                     {
                         AlignmentFinder topLeft = alignmentFinders[row - 1][column - 1];
-                        topLeft.SetScore(alignmentColumns[row-1][column-1]);
-                        topLeft.SetAttempts(alignmentRows[row - 1][column - 1]);
+                        topLeft.SetModuleColumn(alignmentColumns[row-1][column-1]);
+                        topLeft.SetModuleRow(alignmentRows[row - 1][column - 1]);
 
                         AlignmentFinder topRight = alignmentFinders[row - 1][column];
-                        topRight.SetScore(alignmentColumns[row - 1][column]);
-                        topRight.SetAttempts(alignmentRows[row - 1][column]);
+                        topRight.SetModuleColumn(alignmentColumns[row - 1][column]);
+                        topRight.SetModuleRow(alignmentRows[row - 1][column]);
 
                         AlignmentFinder bottomLeft = alignmentFinders[row][column - 1];
-                        bottomLeft.SetScore(alignmentColumns[row][column - 1]);
-                        bottomLeft.SetAttempts(alignmentRows[row][column - 1]);
+                        bottomLeft.SetModuleColumn(alignmentColumns[row][column - 1]);
+                        bottomLeft.SetModuleRow(alignmentRows[row][column - 1]);
 
                         AlignmentFinder bottomRight = alignmentFinders[row][column];
-                        bottomRight.SetScore(alignmentColumns[row][column]);
-                        bottomRight.SetAttempts(alignmentRows[row][column]);
+                        bottomRight.SetModuleColumn(alignmentColumns[row][column]);
+                        bottomRight.SetModuleRow(alignmentRows[row][column]);
 
                         this.SampleCell(image, topLeft, topRight, bottomLeft, bottomRight, modules, row == 1, column == alignmentColumns[0].GetLength(0) - 1, column == 1, row == alignmentRows.GetLength(0) - 1);
                     }
