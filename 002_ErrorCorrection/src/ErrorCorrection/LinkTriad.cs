@@ -5,7 +5,7 @@ namespace ErrorCorrection
 		private WeightedLink firstLink = null;
 		private WeightedLink thirdLink = null;
 		private WeightedLink secondLink = null;
-		private double score = 0;
+		private double distance = 0;
 
 		public LinkTriad(WeightedLink first, WeightedLink second, WeightedLink third)
 		{
@@ -49,14 +49,14 @@ namespace ErrorCorrection
 			this.secondLink = link;
 		}
 
-		public double GetScore()
+		public double GetDistance()
 		{
-			return this.score;
+			return this.distance;
 		}
 
-		public void SetScore(double value)
+		public void SetDistance(double value)
 		{
-			this.score = value;
+			this.distance = value;
 		}
 	}
 }

@@ -397,7 +397,6 @@ namespace SELTANIA.Vision.QRCode
         private int[][] SampleVersion1(RImage image, LinkTriad triad)
         {
             double moduleSize = triad.AverageWeight();
-            double score = triad.GetScore();
 
             int[][] modules = new int[21][];
             for (int index = 0; index < 21; index++)
@@ -536,9 +535,9 @@ namespace SELTANIA.Vision.QRCode
         private int[][] SampleGrid(RImage image, LinkTriad triad)
         {
             double moduleSize = triad.AverageWeight();
-            double score = triad.GetScore();
+            double distance = triad.GetDistance();
 
-            double version = Math.Round((score / moduleSize - 10) / 4);
+            double version = Math.Round((distance / moduleSize - 10) / 4);
 
             if (version == 1)
             {
@@ -844,7 +843,7 @@ namespace SELTANIA.Vision.QRCode
                                             }
 
                                             LinkTriad triad = new LinkTriad(firstLink, secondLink, thirdLink);
-                                            triad.SetScore(toSecond.GetLength());
+                                            triad.SetDistance(toSecond.GetLength());
 
                                             triads.Append(triad);
                                         }
