@@ -211,12 +211,12 @@ namespace SELTANIA.Vision.QRCode
 
         private void PrintMatrix(int[][] matrix)
         {
-            for (int column = 0; column < matrix.GetLength(0); column++)
+            for (int row = 0; row < matrix.GetLength(0); row++)
             {
                 Console.WriteLine(StringTable.GetString32());
-                for (int row = 0; row < matrix[0].GetLength(0); row++)
+                for (int column = 0; column < matrix[0].GetLength(0); column++)
                 {
-                    if (matrix[row][column] == 1)
+                    if (matrix[column][row] == 1)
                         Console.Write(StringTable.GetString86());
                     else
                         Console.Write(StringTable.GetString49());
@@ -404,8 +404,8 @@ namespace SELTANIA.Vision.QRCode
                 modules[index] = new int[21];
             }
 
-            Segment[] rows = new Segment[21];
-            Segment[] columns = new Segment[21];
+            Segment[] verticalLines = new Segment[21];
+            Segment[] horizontalLines = new Segment[21];
 
             PointD origin = triad.GetFirstLink().GetStart().GetCentroid();
             PointD second = triad.GetSecondLink().GetStart().GetCentroid();
@@ -419,19 +419,19 @@ namespace SELTANIA.Vision.QRCode
             double thirdStep = edgeToThird.GetLength() / 14.0;
             double secondStep = edgeToSecond.GetLength() / 14;
 
-            rows[3] = edgeToThird;
-            columns[3] = edgeToSecond;
+            verticalLines[3] = edgeToThird;
+            horizontalLines[3] = edgeToSecond;
 
             double offset = thirdStep;
             for (int index = 2; index >= 0; index--)
             {
                 PointD start = edgeToSecond.OffsetPoint(edgeToSecond.StartX, edgeToSecond.StartY, false, offset);
                 PointD end = edgeToSecond.OffsetPoint(edgeToSecond.EndX, edgeToSecond.EndY, false, offset);
-                columns[index] = Segment.FromPoints(start, end);
+                horizontalLines[index] = Segment.FromPoints(start, end);
 
                 if (debug)
                 {
-                    PreviewForm.Instance.ShowSegments(image, new Segment[] { columns[index] }, string.Concat(StringTable.GetString145(), index));
+                    PreviewForm.Instance.ShowSegments(image, new Segment[] { horizontalLines[index] }, string.Concat(StringTable.GetString145(), index));
                 }
 
                 offset += thirdStep;
@@ -442,11 +442,11 @@ namespace SELTANIA.Vision.QRCode
             {
                 PointD start = edgeToSecond.OffsetPoint(edgeToSecond.StartX, edgeToSecond.StartY, true, offset);
                 PointD end = edgeToSecond.OffsetPoint(edgeToSecond.EndX, edgeToSecond.EndY, true, offset);
-                columns[index] = Segment.FromPoints(start, end);
+                horizontalLines[index] = Segment.FromPoints(start, end);
 
                 if (debug)
                 {
-                    PreviewForm.Instance.ShowSegments(image, new Segment[] { columns[index] }, string.Concat(StringTable.GetString145(), index));
+                    PreviewForm.Instance.ShowSegments(image, new Segment[] { horizontalLines[index] }, string.Concat(StringTable.GetString145(), index));
                 }
 
                 offset += thirdStep;
@@ -457,11 +457,11 @@ namespace SELTANIA.Vision.QRCode
             {
                 PointD start = edgeToThird.OffsetPoint(edgeToThird.StartX, edgeToThird.StartY, true, offset);
                 PointD end = edgeToThird.OffsetPoint(edgeToThird.EndX, edgeToThird.EndY, true, offset);
-                rows[index] = Segment.FromPoints(start, end);
+                verticalLines[index] = Segment.FromPoints(start, end);
 
                 if (debug)
                 {
-                    PreviewForm.Instance.ShowSegments(image, new Segment[] { rows[index] }, string.Concat(StringTable.GetString146(), index));
+                    PreviewForm.Instance.ShowSegments(image, new Segment[] { verticalLines[index] }, string.Concat(StringTable.GetString146(), index));
                 }
 
                 offset += secondStep;
@@ -472,27 +472,27 @@ namespace SELTANIA.Vision.QRCode
             {
                 PointD start = edgeToThird.OffsetPoint(edgeToThird.StartX, edgeToThird.StartY, false, offset);
                 PointD end = edgeToThird.OffsetPoint(edgeToThird.EndX, edgeToThird.EndY, false, offset);
-                rows[index] = Segment.FromPoints(start, end);
+                verticalLines[index] = Segment.FromPoints(start, end);
 
                 if (debug)
                 {
-                    PreviewForm.Instance.ShowSegments(image, new Segment[] { rows[index] }, string.Concat(StringTable.GetString146(), index));
+                    PreviewForm.Instance.ShowSegments(image, new Segment[] { verticalLines[index] }, string.Concat(StringTable.GetString146(), index));
                 }
 
                 offset += secondStep;
             }
 
-            for (int row = 0; row < rows.GetLength(0); row++)
+            for (int column = 0; column < verticalLines.GetLength(0); column++)
             {
-                for (int column = 0; column < columns.GetLength(0); column++)
+                for (int row = 0; row < horizontalLines.GetLength(0); row++)
                 {
                     if (debug)
                     {
-                        PreviewForm.Instance.ShowSegments(image, new Segment[] { rows[row], columns[column] }, StringTable.GetString147());
+                        PreviewForm.Instance.ShowSegments(image, new Segment[] { verticalLines[column], horizontalLines[row] }, StringTable.GetString147());
                     }
 
-                    PointD crossing = rows[row].IntersectWith(columns[column]);
-                    modules[row][column] = this.SampleModule(image, crossing, moduleSize);
+                    PointD crossing = verticalLines[column].IntersectWith(horizontalLines[row]);
+                    modules[column][row] = this.SampleModule(image, crossing, moduleSize);
                 }
             }
 
@@ -552,12 +552,12 @@ namespace SELTANIA.Vision.QRCode
 
                 int[][] modules;
                 modules = new int[dimension][];
-                for (int row = 0; row < dimension; row++)
+                for (int column = 0; column < dimension; column++)
                 {
-                    modules[row] = new int[dimension];
-                    for (int column = 0; column < dimension; column++) 
+                    modules[column] = new int[dimension];
+                    for (int row = 0; row < dimension; row++) 
                     {
-                        modules[row][column] = 0;
+                        modules[column][row] = 0;
                     }
                 }
 
