@@ -19,7 +19,7 @@ namespace ErrorCorrection{
 		/// </summary>
 		/// <param name="index"></param>
 		/// <returns></returns>
-		public new int GetAt(int index){
+		public int GetX(int index){
 			return ((Point)base.GetAt(index)).X;
 		}
 
@@ -57,7 +57,7 @@ namespace ErrorCorrection{
 			for ( current = 0, previous = base.GetCount() - 1; current < base.GetCount(); previous = current++ ){
 				if ( 
 					(((this.GetY(current)<=y) && (y< this.GetY(previous))) || ((this.GetY(previous)<=y) && (y<this.GetY(current)))) && 
-					( x < (this.GetAt(previous) - this.GetAt(current)) * (y - this.GetY(current)) / (this.GetY(previous) - this.GetY(current)) + this.GetAt(current) ) 
+					( x < (this.GetX(previous) - this.GetX(current)) * (y - this.GetY(current)) / (this.GetY(previous) - this.GetY(current)) + this.GetX(current) ) 
 					) inside = !inside;
 			}
 			return inside;
@@ -72,7 +72,7 @@ namespace ErrorCorrection{
 			if( !this.GetBounds().Contains(x,y) )return false;
 			
 			crossings = 0;
-			previousX = this.GetAt(base.GetCount()-1);
+			previousX = this.GetX(base.GetCount()-1);
 			previousY	= this.GetY(base.GetCount()-1);
 			currentX = 0;
 			currentY = 0;
@@ -81,7 +81,7 @@ namespace ErrorCorrection{
 					previousX=currentX;
 					previousY=currentY;
 				}
-				currentX=this.GetAt(index);
+				currentX=this.GetX(index);
 				currentY=this.GetY(index);
 				if(currentY == previousY)continue;
 				minX=Math.Min(currentX,previousX);
@@ -117,7 +117,7 @@ namespace ErrorCorrection{
 			int right = -999999;
 			int bottom = -999999;
 			for(int index=0;index<base.GetCount();index++){
-				int x = this.GetAt(index);
+				int x = this.GetX(index);
 				left = Math.Min(left,x);
 				right = Math.Max(right,x);
 				int y=this.GetY(index);
