@@ -29,9 +29,9 @@ namespace ErrorCorrection{
 		/// </summary>
 		internal double Length = 0;
 		
-		internal double DeltaY = 0;  // a parameter of the line equation
-		internal double DeltaX = 0;  // b parameter of the line equation
-		internal double LineConstant = 0;   // c parameter of the line equation
+		internal double CoefficientA = 0;  // a parameter of the line equation
+		internal double CoefficientB = 0;  // b parameter of the line equation
+		internal double CoefficientC = 0;   // c parameter of the line equation
 		/// <summary>
 		/// start coordinate
 		/// </summary>
@@ -51,9 +51,9 @@ namespace ErrorCorrection{
 			EndX = endX;
 			StartY = startY;
 			EndY = endY;
-			DeltaY=endY-startY;
-			DeltaX=startX-endX;
-			LineConstant = -(startX-endX)*startY + (startY-endY)*startX;
+			CoefficientA=endY-startY;
+			CoefficientB=startX-endX;
+			CoefficientC = -(startX-endX)*startY + (startY-endY)*startX;
 			float dx = (float)(endX-startX);
 			float dy = (float)(endY-startY);
 			if(dx==0){
@@ -185,7 +185,7 @@ namespace ErrorCorrection{
 		/// <param name="point">assay point</param>
 		/// <returns>Distance</returns>
 		public double DistanceTo(PointD point){
-			return System.Math.Abs( this.DeltaY*point.X + this.DeltaX*point.Y + this.LineConstant ) / System.Math.Sqrt( this.DeltaY*this.DeltaY + this.DeltaX*this.DeltaX );
+			return System.Math.Abs( this.CoefficientA*point.X + this.CoefficientB*point.Y + this.CoefficientC ) / System.Math.Sqrt( this.CoefficientA*this.CoefficientA + this.CoefficientB*this.CoefficientB );
 		}
 		/// <summary>
 		/// Line from the midpoint, at a right angle to this segment, of the given length
