@@ -45,7 +45,7 @@ namespace ErrorCorrection
         public double MaxY = 0;
         public double MaxX = 0;
 		
-		protected bool DivergesFromSeed=false;
+		protected bool MarkerReached=false;
 		
 		/// <summary>
 		/// Leftmost coordinates
@@ -99,7 +99,7 @@ namespace ErrorCorrection
 				while(current!=null){
 					
 					if(marker!=null){// overlapping this vertice judge
-						if(current.X==marker.X && current.Y==marker.Y)DivergesFromSeed=true;
+						if(current.X==marker.X && current.Y==marker.Y)MarkerReached=true;
 					}
 					
 					if(current.X<MinX)MinX=current.X;
@@ -313,8 +313,8 @@ namespace ErrorCorrection
 		public double GetFitLength(){
 			return fitLength;
 		}
-		public bool IsDiverging(){
-			return DivergesFromSeed;
+		public bool IsMarkerReached(){
+			return MarkerReached;
 		}
 
 	}

@@ -737,7 +737,7 @@ namespace SELTANIA.Vision.QRCode
                                     int innerCount = innerChain.GetPointCount();
                                     int outerCount = outerChain.GetPointCount();
 
-                                    if (outerChain.IsDiverging())
+                                    if (outerChain.IsMarkerReached())
                                     {
                                         double ratioError = Math.Abs((outerCount / 24.0 - innerCount / 9.0) / ((innerCount + outerCount) / 33.0));
                                         if (ratioError < 0.2)
