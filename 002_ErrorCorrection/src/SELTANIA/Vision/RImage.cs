@@ -10,19 +10,19 @@ namespace SELTANIA.Vision
     public class RImage
     {
         #region Local Data
-        private bool[,] hp = null;
+        private bool[,] visited = null;
         private int[,] color = null;
         private int width = 0;
         private int height = 0;
         public static int WhiteColor = 16777215;
         public static int BlackColor = 0;
-        private Bitmap lB = null;
+        private Bitmap bitmap = null;
         #endregion
 
         #region Constructor
         public RImage(Bitmap image)
         {
-            this.lB = image;
+            this.bitmap = image;
             width = image.Width;
             height = image.Height;
             color = new int[width, height];
@@ -77,7 +77,7 @@ namespace SELTANIA.Vision
 
         public Bitmap GetBitmap()
         {
-            return lB;
+            return bitmap;
         }
         #endregion
 
@@ -87,7 +87,7 @@ namespace SELTANIA.Vision
             Bitmap copy = new Bitmap(width, height, PixelFormat.Format24bppRgb);
             Graphics graphics = Graphics.FromImage(copy);
             graphics.FillRectangle(Brushes.White, new Rectangle(0, 0, width, height));
-            graphics.DrawImage(lB, 0, 0);
+            graphics.DrawImage(bitmap, 0, 0);
             graphics.Dispose();
             return new RImage(copy);
         }
@@ -102,13 +102,13 @@ namespace SELTANIA.Vision
                     {
                         if (GetPixel(y - 1, x) == BlackColor)
                         {
-                            // and there is something above...
-                            bool something_above = GetPixel(y, x + 1) == WhiteColor || GetPixel(y - 1, x + 1) == WhiteColor || GetPixel(y + 1, x + 1) == WhiteColor;
-                            // and below...
-                            bool something_below = GetPixel(y, x - 1) == WhiteColor || GetPixel(y - 1, x - 1) == WhiteColor || GetPixel(y + 1, x - 1) == WhiteColor;
+                            // and there is something on the right...
+                            bool somethingRight = GetPixel(y, x + 1) == WhiteColor || GetPixel(y - 1, x + 1) == WhiteColor || GetPixel(y + 1, x + 1) == WhiteColor;
+                            // and on the left...
+                            bool somethingLeft = GetPixel(y, x - 1) == WhiteColor || GetPixel(y - 1, x - 1) == WhiteColor || GetPixel(y + 1, x - 1) == WhiteColor;
                             // and both?
                             
-                            if (something_above && something_below)
+                            if (somethingRight && somethingLeft)
                             {
                                 int cW = 0, cB = 0;
                                 for (int pix = 0; pix < 30; pix++)
@@ -208,161 +208,161 @@ namespace SELTANIA.Vision
             }
         }
 
-        public int GetRed(int x, int y)
+        public int GetRed(int row, int column)
         {
-            int pix = color[y, x];
+            int pix = color[column, row];
             return (pix & 0xFF0000) >> 16;
         }
-        public void SetRed(int x, int y, int r)
+        public void SetRed(int row, int column, int value)
         {
-            int pix = GetPixel(x, y);
-            pix = (pix & 0x00FFFF) | (r << 16);
-            SetPixel(x, y, pix);
+            int pix = GetPixel(row, column);
+            pix = (pix & 0x00FFFF) | (value << 16);
+            SetPixel(row, column, pix);
         }
 
-        public int GetGreen(int x, int y)
+        public int GetGreen(int row, int column)
         {
-            int pix = color[y, x];
+            int pix = color[column, row];
             return (pix & 0x00FF00) >> 8;
         }
-        public void SetGreen(int x, int y, int r)
+        public void SetGreen(int row, int column, int value)
         {
-            int pix = GetPixel(x, y);
-            pix = (pix & 0xFF00FF) | (r << 8);
-            SetPixel(x, y, pix);
+            int pix = GetPixel(row, column);
+            pix = (pix & 0xFF00FF) | (value << 8);
+            SetPixel(row, column, pix);
         }
 
-        public int GetBlue(int x, int y)
+        public int GetBlue(int row, int column)
         {
-            int pix = color[y, x];
+            int pix = color[column, row];
             return (pix & 0x0000FF);
         }
-        public void SetBlue(int x, int y, int r)
+        public void SetBlue(int row, int column, int value)
         {
-            int pix = GetPixel(x, y);
-            pix = (pix & 0xFFFF00) | r;
-            SetPixel(x, y, pix);
+            int pix = GetPixel(row, column);
+            pix = (pix & 0xFFFF00) | value;
+            SetPixel(row, column, pix);
         }
 
         public void CreateMask()
         {
-            hp = new bool[GetWidth(), GetHeight()];
+            visited = new bool[GetWidth(), GetHeight()];
         }
 
-        public void MarkVisited(PointD a)
+        public void MarkVisited(PointD point)
         {
-            hp[(int)a.X, (int)a.Y] = true;
+            visited[(int)point.X, (int)point.Y] = true;
         }
         public void MarkVisited(int x, int y)
         {
-            hp[x, y] = true;
+            visited[x, y] = true;
         }
 
-        public int GetGray(double x, double y)
+        public int GetGray(double row, double column)
         {
-            var xx  = (int)Math.Abs(x);
-            var yy = (int)Math.Abs(y);
-            var pix = color[yy, xx];
+            var rowIndex = (int)Math.Abs(row);
+            var columnIndex = (int)Math.Abs(column);
+            var pix = color[columnIndex, rowIndex];
             int r = (pix & 0xFF0000) >> 16;
             int g = (pix & 0x00FF00) >> 8;
             int b = (pix & 0x0000FF);
             byte avg = (byte)((r) * .3333 + (g) * .3333 + (b) * .3333 + .5);
             return (int)avg;
         }
-        public int GetPixel(PointD p)
+        public int GetPixel(PointD point)
         {
-            if (p == null)
+            if (point == null)
                 return BlackColor;
-            return GetPixel(p.Y, p.X);
+            return GetPixel(point.Y, point.X);
         }
-        public int GetPixel(double x, double y)
+        public int GetPixel(double row, double column)
         {
-            return GetPixel((int)Math.Round(x), (int)Math.Round(y));
+            return GetPixel((int)Math.Round(row), (int)Math.Round(column));
         }
 
-        public int GetPixel(int x, int y)
+        public int GetPixel(int row, int column)
         {
-            if (x >= 0 && y >= 0 && y < color.GetLength(0) && x < color.GetLength(1))
+            if (row >= 0 && column >= 0 && column < color.GetLength(0) && row < color.GetLength(1))
             {
-                return color[y, x];
+                return color[column, row];
             }
             return BlackColor;
         }
-        public void SetPixel(int x, int y, int r)
+        public void SetPixel(int row, int column, int value)
         {
-            if (y < color.GetLength(0) && x < color.GetLength(1) && y >= 0 && x >= 0)
+            if (column < color.GetLength(0) && row < color.GetLength(1) && column >= 0 && row >= 0)
             {
-                color[y, x] = r;
+                color[column, row] = value;
             }
             return;
         }
-        public void SetPixel(PointD p, int r)
+        public void SetPixel(PointD point, int value)
         {
-            SetPixel((int)p.Y, (int)p.X, r);
+            SetPixel((int)point.Y, (int)point.X, value);
         }
         public bool IsVisited(int x, int y)
         {
-            return hp[x, y];
+            return visited[x, y];
         }
-        public bool IsVisited(PointD a)
+        public bool IsVisited(PointD point)
         {
-            return hp[(int)a.X, (int)a.Y];
+            return visited[(int)point.X, (int)point.Y];
         }
 
-        public bool HasBlackNeighbor(PointD pt)
+        public bool HasBlackNeighbor(PointD point)
         {
-            if (GetPixel(this.GetNeighbor(pt, 1)) == BlackColor)
+            if (GetPixel(this.GetNeighbor(point, 1)) == BlackColor)
                 return true;
-            if (GetPixel(this.GetNeighbor(pt, 3)) == BlackColor)
+            if (GetPixel(this.GetNeighbor(point, 3)) == BlackColor)
                 return true;
-            if (GetPixel(this.GetNeighbor(pt, 5)) == BlackColor)
+            if (GetPixel(this.GetNeighbor(point, 5)) == BlackColor)
                 return true;
-            if (GetPixel(this.GetNeighbor(pt, 7)) == BlackColor)
+            if (GetPixel(this.GetNeighbor(point, 7)) == BlackColor)
                 return true;
             return false;
         }
 
-        public PointD GetNeighbor(PointD p, int w)
+        public PointD GetNeighbor(PointD point, int direction)
         {
-            if (w == 1)
+            if (direction == 1)
             {
-                if (p.X < this.GetWidth() - 1)
-                    return new PointD(p.X + 1, p.Y);
+                if (point.X < this.GetWidth() - 1)
+                    return new PointD(point.X + 1, point.Y);
             }
-            if (w == 8)
+            if (direction == 8)
             {
-                if (p.X < this.GetWidth() - 1 && p.Y > 0)
-                    return new PointD(p.X + 1, p.Y - 1);
+                if (point.X < this.GetWidth() - 1 && point.Y > 0)
+                    return new PointD(point.X + 1, point.Y - 1);
             }
-            if (w == 7)
+            if (direction == 7)
             {
-                if (p.Y > 0)
-                    return new PointD(p.X, p.Y - 1);
+                if (point.Y > 0)
+                    return new PointD(point.X, point.Y - 1);
             }
-            if (w == 6)
+            if (direction == 6)
             {
-                if (p.X > 0 && p.Y > 0)
-                    return new PointD(p.X - 1, p.Y - 1);
+                if (point.X > 0 && point.Y > 0)
+                    return new PointD(point.X - 1, point.Y - 1);
             }
-            if (w == 5)
+            if (direction == 5)
             {
-                if (p.X > 0)
-                    return new PointD(p.X - 1, p.Y);
+                if (point.X > 0)
+                    return new PointD(point.X - 1, point.Y);
             }
-            if (w == 4)
+            if (direction == 4)
             {
-                if (p.X > 0 && p.Y < this.GetHeight() - 1)
-                    return new PointD(p.X - 1, p.Y + 1);
+                if (point.X > 0 && point.Y < this.GetHeight() - 1)
+                    return new PointD(point.X - 1, point.Y + 1);
             }
-            if (w == 3)
+            if (direction == 3)
             {
-                if (p.Y < this.GetHeight() - 1)
-                    return new PointD(p.X, p.Y + 1);
+                if (point.Y < this.GetHeight() - 1)
+                    return new PointD(point.X, point.Y + 1);
             }
-            if (w == 2)
+            if (direction == 2)
             {
-                if (p.Y < this.GetHeight() - 1 && p.X < GetWidth() - 1)
-                    return new PointD(p.X + 1, p.Y + 1);
+                if (point.Y < this.GetHeight() - 1 && point.X < GetWidth() - 1)
+                    return new PointD(point.X + 1, point.Y + 1);
             }
 
             return null;
