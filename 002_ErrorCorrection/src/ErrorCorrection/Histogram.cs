@@ -19,13 +19,13 @@ namespace ErrorCorrection{
 			int width = image.GetWidth();
 			int height = image.GetHeight();
 			int count=0;
-			int outer;
-			int inner;
+			int column;
+			int row;
 
-			for (outer = 0; outer < width; outer++) {
-				for (inner = 0; inner < height; inner++) {
+			for (column = 0; column < width; column++) {
+				for (row = 0; row < height; row++) {
 					count++;
-					int pixel = image.GetPixel(inner, outer);
+					int pixel = image.GetPixel(row, column);
 					int red = (pixel & 16711680) >> 16;
 					int green = (pixel & 65280) >> 8;
 					int blue = pixel & 255;
@@ -127,11 +127,11 @@ namespace ErrorCorrection{
 			int width = image.GetWidth();
 			int height = image.GetHeight();
 			int count=0;
-			for(int outer=0;outer<width;outer++){
-				for(int inner=0;inner<height;inner++){
+			for(int column=0;column<width;column++){
+				for(int row=0;row<height;row++){
  					count++;
  					
- 					int pixel = image.GetPixel(inner,outer);
+ 					int pixel = image.GetPixel(row,column);
  					int red = ( pixel & 0x00ff0000 ) >> 16;
     				int green = ( pixel & 0x0000ff00 ) >>8;
     				int blue = pixel & 0x000000ff;
@@ -141,7 +141,7 @@ namespace ErrorCorrection{
     				blue = table[blue];
 					
  					pixel = ((red << 16) +(green << 8) +blue);
-					image.SetPixel(inner,outer,pixel);
+					image.SetPixel(row,column,pixel);
  					
 				}
 			}
@@ -161,13 +161,13 @@ namespace ErrorCorrection{
 				sum+=histogram[level];
 				table[level] = (int)System.Math.Round(sum * ratio);
 			}
-			for(int outer=0;outer<width;outer++){
-				for(int inner=0;inner<height;inner++){
-					int pixel = image.GetPixel(inner,outer);
+			for(int column=0;column<width;column++){
+				for(int row=0;row<height;row++){
+					int pixel = image.GetPixel(row,column);
 					int red = table[( pixel & 0x00ff0000 ) >> 16];
 					int green = table[( pixel & 0x0000ff00 ) >>8];
 					int blue = table[pixel & 0x000000ff];
-					image.SetPixel(inner,outer,(red << 16) +(green << 8) +blue);
+					image.SetPixel(row,column,(red << 16) +(green << 8) +blue);
 				}
 			}
 		}

@@ -82,53 +82,53 @@ namespace SELTANIA.Vision.QRCode
 		/// <returns>decoded chars</returns>
 		public string getValueAsString()
 		{
-			string d;
-			int e;
+			string text;
+			int index;
 
 			if (this.Value == null)
 			{
 				return StringTable.GetString32();
 			}
 
-			d = StringTable.GetString32();
+			text = StringTable.GetString32();
 
-			for (e = 0; e < this.Value.Length; e++)
+			for (index = 0; index < this.Value.Length; index++)
 			{
-				d += (char) this.Value[e];
+				text += (char) this.Value[index];
 			}
 
-			return d;
+			return text;
 		}
 
 		/// <summary>Returns a string containing all information this object provides.</summary>
 		/// <returns>string containing all information</returns>
 		public string toString()
 		{
-			string d = StringTable.GetString32();
-			int e;
+			string text = StringTable.GetString32();
+			int index;
 
 			if (this.Value != null)
 			{
-				d = StringTable.GetString117();
+				text = StringTable.GetString117();
 
-				for (e = 0; e < this.Value.Length; e++)
+				for (index = 0; index < this.Value.Length; index++)
 				{
-					d += StringTable.GetString47() + this.Value[e];
+					text += StringTable.GetString47() + this.Value[index];
 				}
 
-				d = d + StringTable.GetString118() + this.getValueAsString() + StringTable.GetString119();
+				text = text + StringTable.GetString118() + this.getValueAsString() + StringTable.GetString119();
 			}
 
-			d = d + StringTable.GetString120() + this.X1 + StringTable.GetString119();
-			d = d + StringTable.GetString121() + this.Y1 + StringTable.GetString119();
-			d = d + StringTable.GetString122() + this.X2 + StringTable.GetString119();
-			d = d + StringTable.GetString123() + this.Y2 + StringTable.GetString119();
-			d = d + StringTable.GetString124() + this.X3 + StringTable.GetString119();
-			d = d + StringTable.GetString125() + this.Y3 + StringTable.GetString119();
-			d = d + StringTable.GetString126() + this.isDecodingSuccessfull() + StringTable.GetString119();
-			d = d + StringTable.GetString127() + this.EcLevel;
+			text = text + StringTable.GetString120() + this.X1 + StringTable.GetString119();
+			text = text + StringTable.GetString121() + this.Y1 + StringTable.GetString119();
+			text = text + StringTable.GetString122() + this.X2 + StringTable.GetString119();
+			text = text + StringTable.GetString123() + this.Y2 + StringTable.GetString119();
+			text = text + StringTable.GetString124() + this.X3 + StringTable.GetString119();
+			text = text + StringTable.GetString125() + this.Y3 + StringTable.GetString119();
+			text = text + StringTable.GetString126() + this.isDecodingSuccessfull() + StringTable.GetString119();
+			text = text + StringTable.GetString127() + this.EcLevel;
 
-			return d;
+			return text;
 		}
 
 		/// <summary>Sets the value.</summary>
