@@ -31,8 +31,8 @@ public class Binarizer
                 for (int i = 0; i < windowSize; i++)
                     for (int j = 0; j < windowSize; j++)
                     {
-                        int sampleRow = row - (int)Math.Floor((double)(windowSize / 2)) + i;
-                        int sampleCol = col - (int)Math.Floor((double)(windowSize / 2)) + j;
+                        int sampleRow = row - windowSize / 2 + i;
+                        int sampleCol = col - windowSize / 2 + j;
                         if (sampleRow >= 0 && sampleCol >= 0 && sampleRow < height && sampleCol < width)
                         {
                             sum += image.GetGray(sampleRow, sampleCol);

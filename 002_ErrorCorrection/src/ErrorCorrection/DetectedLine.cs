@@ -41,7 +41,7 @@ namespace ErrorCorrection{
 			ObjectList list = new ObjectList();
 			for(int index = 0;index<Chain.GetCount();index++){
 				PointChain pointChain = (PointChain)Chain.GetAt(index);
-				list.Append((System.Object)pointChain.GetPrimarySegment());
+				list.Append(pointChain.GetPrimarySegment());
 			}
 			return list;
 		}

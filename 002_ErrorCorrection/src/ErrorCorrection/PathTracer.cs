@@ -23,7 +23,7 @@ namespace ErrorCorrection
 			startPoint=start;
 			this.image=image;
 			if(createMask)this.image.CreateMask();
-			queue.Append((System.Object)start);
+			queue.Append(start);
 			this.image.MarkVisited(start);
 		}
 		
@@ -41,7 +41,7 @@ namespace ErrorCorrection
 					if(!image.IsVisited(neighbor)){
 						image.MarkVisited(neighbor);
 						if(image.GetPixel(neighbor) == SELTANIA.Vision.RImage.WhiteColor){
-							queue.Append((System.Object)neighbor);
+							queue.Append(neighbor);
 						}
 					}
 				}

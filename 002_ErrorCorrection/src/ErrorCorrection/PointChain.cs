@@ -140,7 +140,7 @@ namespace ErrorCorrection
 					pointCount++;
 					sumY += (int)current.Y;
 					sumX += (int)current.X;
-					if(image.HasBlackNeighbor(current))boundary.Append((System.Object)current);
+					if(image.HasBlackNeighbor(current))boundary.Append(current);
 					current = tracer.PopNextPoint();
 				}
 				boundaryPoints=new PointD[boundary.GetCount()];

@@ -84,7 +84,7 @@ namespace ErrorCorrection{
 				}
 				if(this.Owner.Segments != null) {
 					for(int index = 0; index<this.Owner.Segments.GetLength(0); index++) {
-						if(this.Owner.Segments[index]!=null) graphics.DrawLine(System.Drawing.Pens.Red, (System.Int32)this.Owner.Segments[index].StartX, (System.Int32)this.Owner.Segments[index].StartY, (System.Int32)this.Owner.Segments[index].EndX, (System.Int32)this.Owner.Segments[index].EndY);
+						if(this.Owner.Segments[index]!=null) graphics.DrawLine(System.Drawing.Pens.Red, (int)this.Owner.Segments[index].StartX, (int)this.Owner.Segments[index].StartY, (int)this.Owner.Segments[index].EndX, (int)this.Owner.Segments[index].EndY);
 					}
 				}
 			}

@@ -18,7 +18,7 @@ namespace ErrorCorrection
 		public ReedSolomon(int degree, int[] primitive, int dataCount, int parityCount)
 		{
 			this.FieldDegree = degree;
-			this.CodeLength = int.Parse(Math.Pow(2, degree) - 1 + "");
+			this.CodeLength = (int)Math.Pow(2, degree) - 1;
 			this.ParityCount = parityCount;
 			this.DataCount = dataCount;
 			this.primitivePolynomial = primitive;
@@ -327,11 +327,11 @@ namespace ErrorCorrection
 			int[] syndromes = new int[this.CodeLength - this.DataCount + 1];
 			int rootCount = 0;
 			int hasErrors = 0;
-			int[] roots = new int[int.Parse(Math.Ceiling(this.ParityCount / 2.0) + "")];
-			int[] errorPositions = new int[int.Parse(Math.Ceiling(this.ParityCount / 2.0) + "")];
-			int[] omega = new int[int.Parse(Math.Ceiling(this.ParityCount / 2.0) + "") + 1];
+			int[] roots = new int[(int)Math.Ceiling(this.ParityCount / 2.0)];
+			int[] errorPositions = new int[(int)Math.Ceiling(this.ParityCount / 2.0)];
+			int[] omega = new int[(int)Math.Ceiling(this.ParityCount / 2.0) + 1];
 			int[] errorValues = new int[this.CodeLength];
-			int[] registers = new int[int.Parse(Math.Ceiling(this.ParityCount / 2.0) + "") + 1];
+			int[] registers = new int[(int)Math.Ceiling(this.ParityCount / 2.0) + 1];
 
 			for (i = 0; i < this.CodeLength; i++)
 			{

@@ -67,11 +67,11 @@ namespace ErrorCorrection{
 				Slope=0;
 				Length = System.Math.Abs(dx);
 			}else{
-				Angle = AngleMath.ToDegrees(System.Math.Atan((double)(dy/dx)));
+				Angle = AngleMath.ToDegrees(System.Math.Atan(dy/dx));
 				if(dy<0 && dx<0)Angle+=180;
 				if(dy>=0 && dx<0)Angle+=180;
 				Slope = dy/dx;
-				Length = System.Math.Sqrt((double)(dy*dy+dx*dx));
+				Length = System.Math.Sqrt(dy*dy+dx*dx);
 			}
 			
 		}

@@ -711,11 +711,11 @@ namespace SELTANIA.Vision.QRCode
                         double moduleSize = (runLengths[runCount - 1] + runLengths[runCount - 2] + runLengths[runCount - 4] + runLengths[runCount - 5]) / 4.0;
                         if (moduleSize > minModuleSize && moduleSize < maxModuleSize)
                         {
-                            double deviation1 = (double)(runLengths[runCount - 1] - moduleSize) / moduleSize;
-                            double deviation2 = (double)(runLengths[runCount - 2] - moduleSize) / moduleSize;
-                            double deviation3 = (double)(runLengths[runCount - 3] - moduleSize * 3) / moduleSize;
-                            double deviation4 = (double)(runLengths[runCount - 4] - moduleSize) / moduleSize;
-                            double deviation5 = (double)(runLengths[runCount - 5] - moduleSize) / moduleSize;
+                            double deviation1 = (runLengths[runCount - 1] - moduleSize) / moduleSize;
+                            double deviation2 = (runLengths[runCount - 2] - moduleSize) / moduleSize;
+                            double deviation3 = (runLengths[runCount - 3] - moduleSize * 3) / moduleSize;
+                            double deviation4 = (runLengths[runCount - 4] - moduleSize) / moduleSize;
+                            double deviation5 = (runLengths[runCount - 5] - moduleSize) / moduleSize;
 
                             if ((Math.Abs(deviation1) < 0.25)  &&
                                 (Math.Abs(deviation2) < 0.25)  &&
