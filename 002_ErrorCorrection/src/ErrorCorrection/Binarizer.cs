@@ -16,7 +16,6 @@ public class Binarizer
         graphics.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, width, height));
         graphics.DrawImage(image.GetBitmap(), 0, 0);
         graphics.Dispose();
-        graphics = null;
         RImage result = new(bitmap);
         int windowSize = 9;
         int threshold = 0;

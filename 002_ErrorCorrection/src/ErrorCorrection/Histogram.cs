@@ -126,10 +126,8 @@ namespace ErrorCorrection{
 			// Apply the table to each color of each pixel
 			int width = image.GetWidth();
 			int height = image.GetHeight();
-			int count=0;
 			for(int column=0;column<width;column++){
 				for(int row=0;row<height;row++){
- 					count++;
  					
  					int pixel = image.GetPixel(row,column);
  					int red = ( pixel & 0x00ff0000 ) >> 16;

@@ -37,10 +37,9 @@ namespace ErrorCorrection{
 		}
 		
 		public void ShowSegment(SELTANIA.Vision.RImage image, Segment segment, System.String message) {
-			SELTANIA.Vision.RImage source = image;
 			Segment[] list = new Segment[1];
 			list[0] = segment;
-			this.ShowSegments(source, list, message);
+			this.ShowSegments(image, list, message);
 		}
 		public void ShowSegments(SELTANIA.Vision.RImage image, Segment[] segments, System.String message) {
 			Image = image;

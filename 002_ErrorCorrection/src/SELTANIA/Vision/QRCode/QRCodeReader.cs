@@ -156,8 +156,6 @@ namespace SELTANIA.Vision.QRCode
             else
                 image = inputImage;
 
-            inputImage = null;
-
             if (this.removeNoise) { image.FillIsolatedPixels(); }
 
             ObjectList triads = this.FindFinderPatterns(image);
