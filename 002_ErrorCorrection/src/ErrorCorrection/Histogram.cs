@@ -96,12 +96,12 @@ namespace ErrorCorrection{
 				i++;
 				sum = sum + histogram[i];
 				LoopFlag = ( sum > area );
-			}while(!LoopFlag && i < 255);
+			}while(!LoopFlag && i < levels - 1);
 
 			minVal = i;
 
 			// from the high end
-			i = 256;
+			i = levels;
 			sum = 0;
 			do{
 				i--;
@@ -113,9 +113,9 @@ namespace ErrorCorrection{
 
 			// Nothing to stretch if the maximum is not above the minimum
 			if(maxVal <= minVal)return;
-			int[] table = new int[256];
+			int[] table = new int[levels];
 			
-			for(i=0;i<256;i++){
+			for(i=0;i<levels;i++){
 				int value = i-minVal;
 				value = (int)(256.0 * value/(maxVal-minVal));
 				if(value<0)value=0;
