@@ -27,14 +27,14 @@ namespace ErrorCorrection
 			base[index] = value;
 		}
 		/// <summary>
-		/// Add methods of objects
+		/// Appends an object
 		/// </summary>
 		/// <param name="value">Adding object</param>
 		public void Append(System.Object value){
 			base.Add(value);
 		}
 		/// <summary>
-		/// Insert objects method
+		/// Inserts an object
 		/// </summary>
 		/// <param name="index">Insert position</param>
 		/// <param name="value">Inserting object</param>
@@ -50,7 +50,7 @@ namespace ErrorCorrection
 			return base.Count;
 		}
 		/// <summary>
-		/// Remove all array element set method
+		/// Removes all the elements
 		/// </summary>
 		public new void Clear(){
 			base.Clear();

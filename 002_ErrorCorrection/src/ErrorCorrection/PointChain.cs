@@ -98,7 +98,7 @@ namespace ErrorCorrection
 				PointD current = tracer.PopNextPoint();
 				while(current!=null){
 					
-					if(marker!=null){// overlapping this vertice judge
+					if(marker!=null){// does the region reach the marker point
 						if(current.X==marker.X && current.Y==marker.Y)MarkerReached=true;
 					}
 					
@@ -186,7 +186,7 @@ namespace ErrorCorrection
 			return primarySegment;
 		}
 		/// <summary>
-		/// Separating function fitting line
+		/// Fits the primary segment along the boundary points
 		/// </summary>
 		/// <param name="image">Image used</param>
 		public void RefineSegment(RImage image){
@@ -207,7 +207,7 @@ namespace ErrorCorrection
 			
 			double	minDistance = first.DistanceTo(centroid);
 			
-			// next estimated
+			// then the second end point
 			best = -1;
 			PointD second = centroid;
 			
@@ -267,7 +267,7 @@ namespace ErrorCorrection
 		/// <summary>
 		/// Maximum distance from a point to the boundary points
 		/// </summary>
-		/// <param name="image">images referred</param>
+		/// <param name="image">image used</param>
 		/// <param name="origin">point evaluating</param>
 		/// <returns>Maximum distance to the boundary points</returns>
 		private double MaxDistanceFrom(RImage image,PointD origin){
@@ -283,7 +283,7 @@ namespace ErrorCorrection
 		/// <summary>
 		/// Sum of the squared distances from the boundary points to the line
 		/// </summary>
-		/// <param name="image">image referred</param>
+		/// <param name="image">image used</param>
 		/// <param name="line">straight line evaluating</param>
 		private double SumSquaredDistances(RImage image,Segment line){
 			double sum=0;

@@ -85,7 +85,7 @@ namespace ErrorCorrection{
 			return new Segment(StartX,StartY,end.X,end.Y);
 		}
 		/// <summary>
-		/// Scalar size method of length
+		/// Length of the segment
 		/// </summary>
 		/// <returns></returns>
 		public double GetLength(){
@@ -99,7 +99,7 @@ namespace ErrorCorrection{
 			return Slope;
 		}
 		/// <summary>
-		/// Value acquisition method inclination direction
+		/// Angle of the direction (degrees)
 		/// </summary>
 		/// <returns></returns>
 		public double GetAngle(){
@@ -109,8 +109,8 @@ namespace ErrorCorrection{
 		/// Methods to retrieve the coordinates reached when moving the given distance
 		/// from the start in the direction of the segment
 		/// </summary>
-		/// <param name="distance">For measuring distance</param>
-		/// <returns>Coordinate processing distance forward</returns>
+		/// <param name="distance">Distance from the start</param>
+		/// <returns>Point at that distance</returns>
 		public PointD PointAt(double distance){
 			double x= StartX+(distance/Length)*(EndX-StartX);
 			double y= StartY+(distance/Length)*(EndY-StartY);
@@ -137,7 +137,7 @@ namespace ErrorCorrection{
 		/// Determines whether the other segment's midpoint lies within the given fraction
 		/// of its length from this segment's perpendicular line
 		/// </summary>
-		/// <param name="other">assay</param>
+		/// <param name="other">segment checked</param>
 		/// <param name="ratio">fraction of the length</param>
 		/// <returns>if within range, then true</returns>
 		public bool IsNearWithin(Segment other,double ratio){
@@ -182,7 +182,7 @@ namespace ErrorCorrection{
 		/// <summary>
 		/// Distance between a point and the straight line
 		/// </summary>
-		/// <param name="point">assay point</param>
+		/// <param name="point">point measured</param>
 		/// <returns>Distance</returns>
 		public double DistanceTo(PointD point){
 			return System.Math.Abs( this.CoefficientA*point.X + this.CoefficientB*point.Y + this.CoefficientC ) / System.Math.Sqrt( this.CoefficientA*this.CoefficientA + this.CoefficientB*this.CoefficientB );
@@ -273,9 +273,9 @@ namespace ErrorCorrection{
 		/// <summary>
 		/// Overlap check (always false)
 		/// </summary>
-		/// <param name="other">search object</param>
+		/// <param name="other">segment checked</param>
 		/// <param name="count">number</param>
-		/// <returns>search results</returns>
+		/// <returns>false</returns>
 		public bool Overlaps(Segment other,int count){
 			return false;
 		}
