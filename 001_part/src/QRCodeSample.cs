@@ -60,9 +60,7 @@ public class QRCodeSample
         Console.WriteLine ("Start " + DateTime.Now);
         RImage im = new RImage(bitmap);
         QRCodeData[] qrcodes = reader.read(im);
-        im = null;
         bitmap.Dispose();
-        bitmap = null;
         Console.WriteLine ( "End " + DateTime.Now);
         if (qrcodes.GetLength(0) == 0) Console.WriteLine ("*** NO BARCODE FOUND ***");
         for (int t = 0; t < qrcodes.GetLength(0); ++t)
